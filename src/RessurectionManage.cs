@@ -1,0 +1,46 @@
+using UnityEngine;
+
+public class RessurectionManage : MonoBehaviour
+{
+    [SerializeField]
+	public GameObject player;
+    public GameObject _camera;
+    public float ressurectionTime;
+    private bool ressurectionFlag;
+    private Vector3 P_Startposi;
+    private Vector3 C_Startposi;
+    Color origin;
+    // Start is called before the first frame update
+    void Start()
+    {
+        ressurectionFlag = false;
+        // The start positions are captured once here and used for every respawn.
+        P_Startposi = player.transform.position;
+        C_Startposi = _camera.transform.position;
+        origin = new Color(255,255,255,255);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // The flag makes sure only one respawn is queued per deactivation, even though Update
+        // keeps seeing the player inactive.
+        if(player.gameObject.activeInHierarchy == false && ressurectionFlag == false){
+			Invoke("Ressurection", ressurectionTime);
+            ressurectionFlag = true;
+        }
+    }
+
+    void Ressurection(){
+        player.SetActive(true);
+        player.transform.position = P_Startposi;
+        _camera.transform.position = C_Startposi;
+        // The camera is reparented so that it follows the player again after the respawn.
+        _camera.transform.parent = player.gameObject.transform;
+        ressurectionFlag = false;
+        // These components are clamped to 1, so the colour is plain white, which is the untinted
+        // sprite.
+        player.gameObject.GetComponent<SpriteRenderer>().material.color = origin;
+        player.gameObject.GetComponent<CharacterStatus>().SetDamage(false);
+    }
+}
