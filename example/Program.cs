@@ -125,7 +125,7 @@ public static class Program
         player.AddComponent<PlayerControlScript>();
         Add<Jump>(player, "Jumping", new Vector2(0, 300));
         GameObject camera = Make("Main Camera", 0, 0, player, "MainCamera");
-        camera.transform.localPosition = new Vector3(0, 0, -10);
+        camera.transform.localPosition = new Vector3(0, 1.5f, -10);
         camera.AddComponent<Camera>();
         Add<Template_Manage>(player, "_Camera", camera, "MoveSpeed", 3f, "Templature", new float[] { 150, 0, 500, 50, 300, 150 },
             "ani", new[] { Named<RuntimeAnimatorController>("gas"), Named<RuntimeAnimatorController>("solid"), Named<RuntimeAnimatorController>("liquid") });
@@ -158,7 +158,7 @@ public static class Program
         Add<TempleMeter>(Make("TempleMeter", -500, 250, ui: true), "player", player, "sp", Enumerable.Range(0, 11).Select(i => Named<Texture>("temple" + i)).ToArray())
             .gameObject.AddComponent<RawImage>();
 
-        // Player 2's canvas faces the camera, so the cursor's centre is at the camera.
+        // Player 2's canvas faces the camera, which looks a little above the player: the cursor starts there.
         GameObject screen = Make("P2Canvas", 0, 0, camera, ui: true);
         screen.transform.localPosition = new Vector3(0, 0, 10);
         Add<Player2Control>(Make("Cursor", 0, 0, screen, ui: true), "speed_X", 2f, "speed_Y", 1.5f, "shot_Interval", 0.5f,

@@ -1,12 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Destroy(this) removes only this component after one second; the GameObject stays.
+/// The bomb, with its fire or ice zone, is gone one second after it appears.
 /// </summary>
 public class Explosion : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		Destroy (this, 1);
+		Destroy (gameObject, 1);
 	}
 }

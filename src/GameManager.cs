@@ -31,6 +31,7 @@ public class GameManager : MonoBehaviour
     float startWait = 2f;
     float endWait = 2f;
     int currentScore;
+    List<MonoBehaviour> heldControls = new List<MonoBehaviour>();
 
     public Vector3 CharacterInitPosition;
     
@@ -99,11 +100,23 @@ public class GameManager : MonoBehaviour
             {
                 DisablePlayerControl();
             }
+            else
+            {
+                // バナーが消えたら、止めていた操作を戻す
+                foreach (MonoBehaviour control in heldControls)
+                {
+                    control.enabled = true;
+                }
+                heldControls.Clear();
+            }
 
             if (isEndOfMain)
             {
                 // Cleared before loading the scene, so the switch happens only once.
                 isEndOfMain = false;
+                // The round's score is the player's HP.
+                currentScore = GameObject.FindWithTag("Player").GetComponent<CharacterStatus>().HP;
+                SaveScore();
                 GoToRankingScene();
             }
         }
@@ -123,8 +136,17 @@ public class GameManager : MonoBehaviour
         isTimeup = false;
     }
 
+	// READY, GO, FINISH の表示中は、両プレイヤーの操作スクリプトを止める
 	void DisablePlayerControl()
 	{
+		foreach (MonoBehaviour control in FindObjectsOfType<MonoBehaviour>())
+		{
+			if (control.enabled && (control is PlayerControl || control is PlayerControlScript || control is Jump || control is Player2Control))
+			{
+				control.enabled = false;
+				heldControls.Add(control);
+			}
+		}
 	}
 
     void SaveScore()

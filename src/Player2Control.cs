@@ -59,7 +59,7 @@ public class Player2Control : MonoBehaviour {
             anchoredPos.x = -400;
         } else {
             // The step is speed_X squared per second. For example, speed_X 20 gives 400 units per
-            // second. The vertical moves also use speed_X.
+            // second. The vertical moves use speed_Y in the same way.
             gameObject.GetComponent<RectTransform>().Translate(Vector2.left * speed_X * speed_X * Time.deltaTime);
         }
     }
@@ -74,14 +74,14 @@ public class Player2Control : MonoBehaviour {
         if (transform.localPosition.y < -250) {
             anchoredPos.y = -250;
         } else {
-            gameObject.GetComponent<RectTransform>().Translate(Vector2.down * speed_X * speed_X * Time.deltaTime);
+            gameObject.GetComponent<RectTransform>().Translate(Vector2.down * speed_Y * speed_Y * Time.deltaTime);
         }
     }
     void MoveToUp() {
         if (transform.localPosition.y > 250) {
             anchoredPos.y = 250;
         } else {
-            gameObject.GetComponent<RectTransform>().Translate(Vector2.up * speed_X * speed_X * Time.deltaTime);
+            gameObject.GetComponent<RectTransform>().Translate(Vector2.up * speed_Y * speed_Y * Time.deltaTime);
         }
     }
     void Shot() {

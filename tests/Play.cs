@@ -21,11 +21,11 @@ static class Play
         Tap("joystick 1 button 7");
     }
 
-    /// <summary>Main past its READY and GO banners.</summary>
+    /// <summary>Main past its READY and GO banners, and past player 2's first shot interval.</summary>
     public static void Playing()
     {
         MainScene();
-        Program.Run(2.6f);
+        Program.Run(3.2f);
     }
 
     /// <summary>Presses the key for one frame.</summary>
