@@ -28,18 +28,24 @@ static class Play
         Program.Run(3.2f);
     }
 
+    public static GameObject Player => GameObject.FindWithTag("Player");
+
+    public static Template_Manage Temple => Player.GetComponent<Template_Manage>();
+
     /// <summary>Presses the key for one frame.</summary>
-    public static void Tap(string key)
+    public static void Tap(string key) => Hold(key, 0);
+
+    public static void Hold(string key, float seconds)
     {
         Input.SetKey(key, true);
-        Program.Run(0);
+        Program.Run(seconds);
         Input.SetKey(key, false);
     }
 
     public static T Get<T>(string name) => GameObject.Find(name).GetComponent<T>();
 
-    public static object Field(object target, string name)
+    public static FieldInfo Field(object target, string name)
     {
-        return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+        return target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
     }
 }

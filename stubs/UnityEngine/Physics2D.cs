@@ -56,15 +56,13 @@ namespace UnityEngine
                 body.velocity = new Vector2(body.velocity.x + body.force.x / body.mass * dt, body.velocity.y + (body.force.y / body.mass - 9.81f * body.gravityScale) * dt);
                 body.force = Vector2.zero;
                 Collider2D own = body.GetComponent<Collider2D>();
-                Vector3 position = body.transform.position;
-                float bottom = position.y - (own?.half.y ?? 0);
-                position = position + (Vector3)(body.velocity * dt);
-                // Not down into a solid collider that the body stands on.
-                foreach (Collider2D other in colliders.Where(c => own != null && !own.isTrigger && !c.isTrigger && c.gameObject != body.gameObject && body.velocity.y < 0))
+                Vector3 position = body.transform.position + (Vector3)(body.velocity * dt);
+                // Not down into a solid collider that the body stands on: one whose top is below the body's centre.
+                foreach (Collider2D other in colliders.Where(c => own != null && !own.isTrigger && !c.isTrigger && c.gameObject != body.gameObject && body.velocity.y <= 0))
                 {
                     Vector3 at = other.transform.position;
                     float top = at.y + other.half.y;
-                    if (Math.Abs(position.x - at.x) < own.half.x + other.half.x && bottom >= top - Touch && position.y - own.half.y < top)
+                    if (Math.Abs(position.x - at.x) < own.half.x + other.half.x && position.y > top && position.y - own.half.y < top)
                     {
                         position.y = top + own.half.y;
                         body.velocity = new Vector2(body.velocity.x, 0);
