@@ -56,7 +56,7 @@ public static class Program
     static void Show()
     {
         Console.WriteLine("scene " + Engine.sceneName);
-        foreach (GameObject o in Engine.objects.Where(o => o.activeInHierarchy))
+        foreach (GameObject o in Engine.Objects.Where(o => o.activeInHierarchy))
         {
             string line = o.name + " " + o.transform.position;
             Text text = o.GetComponent<Text>();

@@ -58,7 +58,8 @@ namespace UnityEngine
                 Collider2D own = body.GetComponent<Collider2D>();
                 Vector3 position = body.transform.position + (Vector3)(body.velocity * dt);
                 // Not down into a solid collider that the body stands on: one whose top is below the body's centre.
-                foreach (Collider2D other in colliders.Where(c => own != null && !own.isTrigger && !c.isTrigger && c.gameObject != body.gameObject && body.velocity.y <= 0))
+                bool solid = own != null && !own.isTrigger && body.velocity.y <= 0;
+                foreach (Collider2D other in colliders.Where(c => solid && !c.isTrigger && c.gameObject != body.gameObject))
                 {
                     Vector3 at = other.transform.position;
                     float top = at.y + other.half.y;
