@@ -50,8 +50,8 @@ namespace UnityEngine
         internal static void Step()
         {
             float dt = Time.fixedDeltaTime;
-            List<Collider2D> colliders = Engine.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider2D>()).Where(c => c.enabled).ToList();
-            foreach (Rigidbody2D body in Engine.Objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b?.bodyType == RigidbodyType2D.Dynamic).ToList())
+            List<Collider2D> colliders = Object.FindObjectsOfType<Collider2D>().Where(c => c.enabled).ToList();
+            foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D>().Where(b => b.bodyType == RigidbodyType2D.Dynamic))
             {
                 body.velocity = new Vector2(body.velocity.x + body.force.x / body.mass * dt, body.velocity.y + (body.force.y / body.mass - 9.81f * body.gravityScale) * dt);
                 body.force = Vector2.zero;
