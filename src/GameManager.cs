@@ -88,7 +88,7 @@ public class GameManager : MonoBehaviour
         // The scene flags select which input is read. Only one is true after each GoTo call.
         if (inTitleScene)
         {
-            if (state.Start)
+            if (GamePad.GetButtonDown(GamePad.Button.Start, GamePad.Index.Any))
             {
                 GoToMainScene();
             }
@@ -123,7 +123,7 @@ public class GameManager : MonoBehaviour
 
         if (inRankingScene)
         {
-            if (state.Start)
+            if (GamePad.GetButtonDown(GamePad.Button.Start, GamePad.Index.Any))
             {
                 GoToTitleScene();
             }

@@ -11,7 +11,7 @@ public class Mover : MonoBehaviour {
 
 	void FixedUpdate()
 	{
-		gameObject.transform.Translate (MovingDirection * Time.smoothDeltaTime * speed);
+		gameObject.transform.Translate (MovingDirection * Time.fixedDeltaTime * speed);
 		if (gameObject.transform.position.y > 3) {
 			MovingDirection = Vector3.down;
 		} else if (gameObject.transform.position.y < 0.5) {

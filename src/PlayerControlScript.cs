@@ -39,6 +39,7 @@ public class PlayerControlScript : MonoBehaviour
         }
         else if (Input.GetKey("up"))
         {
+            pos.y += SPEED.y;
         }
         else if (Input.GetKey("down"))
         {

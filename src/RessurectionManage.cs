@@ -17,7 +17,7 @@ public class RessurectionManage : MonoBehaviour
         // The start positions are captured once here and used for every respawn.
         P_Startposi = player.transform.position;
         C_Startposi = _camera.transform.position;
-        origin = new Color(255,255,255,255);
+        origin = new Color(1,1,1,1);
     }
 
     // Update is called once per frame
@@ -38,8 +38,7 @@ public class RessurectionManage : MonoBehaviour
         // The camera is reparented so that it follows the player again after the respawn.
         _camera.transform.parent = player.gameObject.transform;
         ressurectionFlag = false;
-        // These components are clamped to 1, so the colour is plain white, which is the untinted
-        // sprite.
+        // Plain white is the untinted sprite.
         player.gameObject.GetComponent<SpriteRenderer>().material.color = origin;
         player.gameObject.GetComponent<CharacterStatus>().SetDamage(false);
     }

@@ -119,8 +119,9 @@ public class LevelTests
         player.SetActive(false);
         Program.Run(2.9f);
         Assert.False(player.activeInHierarchy);
-        Program.Run(0.2f);
+        for (int i = 0; i < 12 && !player.activeInHierarchy; i++) Program.Run(0);
         Assert.True(player.activeInHierarchy);
+        Assert.Equal(Color.white, player.GetComponent<SpriteRenderer>().material.color);
         Assert.Equal(0, player.transform.position.x);
         Assert.Same(player.transform, camera.parent);
     }

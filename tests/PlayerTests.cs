@@ -50,6 +50,9 @@ public class PlayerTests
         Input.SetKey("left", false);
         Program.Run(0.5f);
         Assert.Equal(0, Body.position.x, 0.01);
+        Input.SetKey("right", false);
+        Play.Hold("up", 0.5f);
+        Assert.True(Body.position.y > 3);
     }
 
     [Fact]

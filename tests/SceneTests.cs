@@ -53,7 +53,7 @@ public class SceneTests
         Assert.False(Play.Get<Image>("PressStart").enabled);
         Program.Run(1.1f);
         Assert.True(Play.Get<Image>("PressStart").enabled);
-        Play.Tap("joystick 3 button 7");
+        Play.Hold("joystick 3 button 7", 0.1f);
         Assert.Equal("Title", Engine.sceneName);
         Assert.True(GameManager.instance.inTitleScene);
     }
