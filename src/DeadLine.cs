@@ -14,7 +14,7 @@ public class DeadLine : MonoBehaviour {
 	{
 		if (collision.gameObject.tag == "Player") {
 			Debug.Log ("Dead");
-			collision.gameObject.transform.transform.position = GameManager.instance.CharacterInitPosition;
+			collision.gameObject.transform.position = GameManager.instance.CharacterInitPosition;
 		}
 	}
 }

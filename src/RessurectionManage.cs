@@ -25,7 +25,7 @@ public class RessurectionManage : MonoBehaviour
     {
         // The flag makes sure only one respawn is queued per deactivation, even though Update
         // keeps seeing the player inactive.
-        if(player.gameObject.activeInHierarchy == false && ressurectionFlag == false){
+        if(player.activeInHierarchy == false && ressurectionFlag == false){
 			Invoke("Ressurection", ressurectionTime);
             ressurectionFlag = true;
         }
@@ -36,10 +36,10 @@ public class RessurectionManage : MonoBehaviour
         player.transform.position = P_Startposi;
         _camera.transform.position = C_Startposi;
         // The camera is reparented so that it follows the player again after the respawn.
-        _camera.transform.parent = player.gameObject.transform;
+        _camera.transform.parent = player.transform;
         ressurectionFlag = false;
         // Plain white is the untinted sprite.
-        player.gameObject.GetComponent<SpriteRenderer>().material.color = origin;
-        player.gameObject.GetComponent<CharacterStatus>().SetDamage(false);
+        player.GetComponent<SpriteRenderer>().material.color = origin;
+        player.GetComponent<CharacterStatus>().SetDamage(false);
     }
 }
