@@ -54,7 +54,7 @@ public class CharacterStatus : MonoBehaviour {
 		// restored.
 		yield return new WaitForSeconds (1);
 		on_damage = false;
-		renderer.color = new Color (1, 1, 1, 1);
+		renderer.color = Color.white;
 		renderer.material.color = origin_color;
 	}
 

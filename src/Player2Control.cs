@@ -115,7 +115,7 @@ public class Player2Control : MonoBehaviour {
         }
         // X recentres the cursor at any time, whatever the bomb state.
         if (buttonClear) {
-            transform.localPosition = new Vector3(0, 0, 0);
+            transform.localPosition = Vector3.zero;
         }
     }
 

@@ -17,7 +17,7 @@ public class RessurectionManage : MonoBehaviour
         // The start positions are captured once here and used for every respawn.
         P_Startposi = player.transform.position;
         C_Startposi = _camera.transform.position;
-        origin = new Color(1,1,1,1);
+        origin = Color.white;
     }
 
     // Update is called once per frame
