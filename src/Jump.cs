@@ -24,7 +24,6 @@ public class Jump : MonoBehaviour
     {
         GamePad.Index playerindex = GamePad.Index.One;
         bool aButton = GamePad.GetButtonDown(GamePad.Button.A, playerindex);
-        bool aButtonUp = GamePad.GetButtonUp(GamePad.Button.A, playerindex);
         if (aButton && !JumpFlag && Template_Manage.State != 2)
         {
             rig.AddForce (Jumping);

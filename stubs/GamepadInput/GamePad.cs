@@ -21,8 +21,6 @@ namespace GamepadInput
 
         public static bool GetButtonDown(Button button, Index index) => Get(Input.GetKeyDown, button, index);
 
-        public static bool GetButtonUp(Button button, Index index) => Get(Input.GetKeyUp, button, index);
-
         /// <summary>The left stick; up is +y. For Any, the first pad whose stick is moved.</summary>
         public static Vector2 GetAxis(Axis axis, Index index, bool raw = false)
         {
